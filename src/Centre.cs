@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class Centre : MonoBehaviour {
+	
+	public Vector3 cnt;
+	public WheelCollider[] wc;
+	
+	void Start () {
+	}
+	
+	void Update () {
+		foreach(WheelCollider cp in wc)
+		{
+			// Turns each wheel 6 degrees per second about its local X axis, independent of frame
+			// rate.
+			cp.transform.Rotate (6*Time.deltaTime,0,0);
+		}
+		// Reapplied every frame, so edits to cnt take effect while running.
+		rigidbody.centerOfMass = cnt;
+	}
+}

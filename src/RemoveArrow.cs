@@ -1,0 +1,27 @@
+using UnityEngine;
+public class RemoveArrow : MonoBehaviour
+{
+    GameObject Arrow;
+    public RemoveArrow()
+    {
+        
+    }
+    void Start()
+    {
+
+        // Null when no active object has this tag.
+        Arrow = GameObject.FindGameObjectWithTag("Arrow") as GameObject;
+    }
+    void Update()
+    {
+
+    }
+        /// <summary>
+        /// Any entering collider hides the arrow.
+        /// </summary>
+        void OnTriggerEnter()
+    {
+
+        Arrow.SetActive(false);
+    }
+}
