@@ -108,6 +108,8 @@ public class touchrace : MonoBehaviour {
 						{
 							raceButtonRight.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 							raceButtonLeft.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+							race.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
+							breakButton.GetComponent<SpriteRenderer>().color = new Color(1f, 1f, 1f, 1f);
 							driveScript.steer = 0f;
 							driveScript.accelerator = 0f;
 							driveScript.raceOn = false;

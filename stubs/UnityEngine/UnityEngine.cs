@@ -117,10 +117,7 @@ public class GameObject : Object {
 		return component;
 	}
 	public T GetComponent<T> () where T : Component => components.OfType<T> ().FirstOrDefault ();
-	public void SendMessageUpwards (string methodName) {
-		for (Transform t = transform; t != null; t = t.parent)
-			Engine.Send (t.gameObject, methodName, null);
-	}
+	public void SendMessageUpwards (string methodName) => Engine.Send (this, methodName, null);
 	public static GameObject Find (string name) => Engine.Active ().FirstOrDefault (g => g.name == name);
 	public static GameObject FindWithTag (string tag) => FindGameObjectWithTag (tag);
 	public static GameObject FindGameObjectWithTag (string tag) => FindGameObjectsWithTag (tag).FirstOrDefault ();
@@ -153,7 +150,6 @@ public class MonoBehaviour : Behaviour {
 public class Transform : Component {
 	public Vector3 position;
 	public Vector3 localScale = new (1, 1, 1);
-	public Transform parent;
 	Rotation rotation = Rotation.Identity;
 
 	// Degrees about the local axes: z, then x, then y, as in the engine.
