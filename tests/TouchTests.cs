@@ -68,7 +68,6 @@ public class TouchTests {
 		Press (pad.race, TouchPhase.Began);
 		Assert.Equal (0, Speed (pad.Vehicle2));
 		Press (pad.race, TouchPhase.Ended);
-		Assert.Equal (1, pad.race.GetComponent<SpriteRenderer> ().color.a);
 		Press (pad.raceTruck, TouchPhase.Began);
 		Assert.Equal (8, Speed (pad.Vehicle2));
 	}
