@@ -49,16 +49,16 @@ public class Level3 : MonoBehaviour {
 
 		MudOnTruck.SetActive(true);
 				
-		Function1();
+		StartSecondWait();
 		
 	}
-	void Function1()
+	void StartSecondWait()
 	{
 		
-		StartCoroutine (Function2());
+		StartCoroutine (WaitThenSucceed());
 	}
 	
-	IEnumerator Function2()
+	IEnumerator WaitThenSucceed()
 	{
 		yield return new WaitForSeconds (secondWait);
 		
