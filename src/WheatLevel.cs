@@ -11,8 +11,7 @@ public class WheatLevel: MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		GameObject _wp= GameObject.FindGameObjectWithTag("wheatplant");
-		print (_wp);
+		print (GameObject.FindGameObjectWithTag("wheatplant"));
 		
 	}
 	
