@@ -2,15 +2,11 @@ using UnityEngine;
 public class RemoveArrow : MonoBehaviour
 {
     GameObject Arrow;
-    public RemoveArrow()
-    {
-        
-    }
     void Start()
     {
 
         // Null when no active object has this tag.
-        Arrow = GameObject.FindGameObjectWithTag("Arrow") as GameObject;
+        Arrow = GameObject.FindGameObjectWithTag("Arrow");
     }
     void Update()
     {
