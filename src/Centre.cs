@@ -9,11 +9,11 @@ public class Centre : MonoBehaviour {
 	}
 	
 	void Update () {
-		foreach(WheelCollider cp in wc)
+		foreach(WheelCollider wheel in wc)
 		{
 			// Turns each wheel 6 degrees per second about its local X axis, independent of frame
 			// rate.
-			cp.transform.Rotate (6*Time.deltaTime,0,0);
+			wheel.transform.Rotate (6*Time.deltaTime,0,0);
 		}
 		// Reapplied every frame, so edits to cnt take effect while running.
 		rigidbody.centerOfMass = cnt;
