@@ -5,7 +5,6 @@ public class touchrace : MonoBehaviour {
 	private RaycastHit hit;
 	private Ray myRay;
 	public Touch touch;
-	private int myTouchCount ;
 	public GameObject raceTruck;
 	public GameObject breakTruck;
 	public GameObject raceButtonRight;
